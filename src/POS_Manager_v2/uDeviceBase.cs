@@ -29,6 +29,12 @@ namespace POS_Manager_v2
         /// </summary>
         public Color HilightColor { get; set; }
 
+        public uDeviceBase()
+        {
+            InitializeComponent();
+            PropList = new System.Collections.ArrayList();
+        }
+
         //ログ記録用イベント
         public delegate void LogEvent(string type, string description, string data, string result, DateTime logTime);
         /// <summary>
