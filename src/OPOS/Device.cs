@@ -139,27 +139,28 @@ namespace OPOS
             {
                 // IndexOf == 0 tests for a prefix; this outer check skips the inner tests for
                 // unrelated classes.
-                if (keyName.IndexOf(@"OPOS.") == 0)
+                if (keyName.IndexOf(@"OPOS.", StringComparison.OrdinalIgnoreCase) == 0)
                 {
                     // Each test is a prefix match, so every key name starting with the given text,
-                    // including longer ones, is added to that list.
-                    if (keyName.IndexOf(@"OPOS.CashDrawer.1") == 0)
+                    // including longer ones, is added to that list. Case is ignored, as the registry
+                    // ignores it (Mono's gives key names back in lower case).
+                    if (keyName.IndexOf(@"OPOS.CashDrawer.1", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         _CD.Add(keyName);
                     }
-                    if (keyName.IndexOf(@"OPOS.LineDisplay.1") == 0)
+                    if (keyName.IndexOf(@"OPOS.LineDisplay.1", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         _LD.Add(keyName);
                     }
-                    if (keyName.IndexOf(@"OPOS.MSR.1") == 0)
+                    if (keyName.IndexOf(@"OPOS.MSR.1", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         _MSR.Add(keyName);
                     }
-                    if (keyName.IndexOf(@"OPOS.POSPrinter.1") == 0)
+                    if (keyName.IndexOf(@"OPOS.POSPrinter.1", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         _PPR.Add(keyName);
                     }
-                    if (keyName.IndexOf(@"OPOS.Scanner.1") == 0)
+                    if (keyName.IndexOf(@"OPOS.Scanner.1", StringComparison.OrdinalIgnoreCase) == 0)
                     {
                         _SCR.Add(keyName);
                     }
