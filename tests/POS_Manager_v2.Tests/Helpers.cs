@@ -23,7 +23,7 @@ namespace POS_Manager_v2.Tests
             Registry.ClassesRoot.DeleteSubKeyTree("CLSID", false);
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
