@@ -1,6 +1,5 @@
 // Stand-in for the OPOS control objects of the cash drawer, POS printer, MSR and scanner; see
 // OposDevice.cs.
-using System;
 using OposStub;
 
 namespace OposCashDrawer_CCO
