@@ -41,8 +41,7 @@ namespace OposLineDisplay_CCO
             get { return _CharacterSet; }
             set
             {
-                int rc = State == OPOS_S_CLOSED ? OPOS_E_CLOSED : OPOS_SUCCESS;
-                if (Done(rc == OPOS_SUCCESS && !CharacterSetList.Split(',').Contains(value.ToString()) ? OPOS_E_ILLEGAL : rc))
+                if (Done(Opened(!CharacterSetList.Split(',').Contains(value.ToString()))))
                 {
                     _CharacterSet = value;
                 }
@@ -75,8 +74,7 @@ namespace OposLineDisplay_CCO
 
         public int DisplayText(string Data, int Attribute)
         {
-            int rc = Check(true);
-            if (Done(rc == OPOS_SUCCESS && (Attribute < 0 || Attribute > 3) ? OPOS_E_ILLEGAL : rc))
+            if (Done(Check(true, Attribute < 0 || Attribute > 3)))
             {
                 Write(Data);
             }
@@ -85,9 +83,8 @@ namespace OposLineDisplay_CCO
 
         public int DisplayTextAt(int Row, int Column, string Data, int Attribute)
         {
-            int rc = Check(true);
             bool outside = Row < 0 || Row >= DeviceRows || Column < 0 || Column >= DeviceColumns || Attribute < 0 || Attribute > 3;
-            if (Done(rc == OPOS_SUCCESS && outside ? OPOS_E_ILLEGAL : rc))
+            if (Done(Check(true, outside)))
             {
                 CursorRow = Row;
                 CursorColumn = Column;
@@ -101,8 +98,7 @@ namespace OposLineDisplay_CCO
         /// </summary>
         public int ScrollText(int Direction, int Units)
         {
-            int rc = Check(true);
-            if (Done(rc == OPOS_SUCCESS && (Direction < DISP_ST_UP || Direction > DISP_ST_RIGHT || Units < 1) ? OPOS_E_ILLEGAL : rc))
+            if (Done(Check(true, Direction < DISP_ST_UP || Direction > DISP_ST_RIGHT || Units < 1)))
             {
                 for (int n = 0; n < Units; n++)
                 {

@@ -74,7 +74,7 @@ namespace OposStub
             set
             {
                 // Power reporting can only be switched while the device is disabled.
-                if (Done(State == OPOS_S_CLOSED ? OPOS_E_CLOSED : (_DeviceEnabled || (value != 0 && CapPowerReporting == 0)) ? OPOS_E_ILLEGAL : OPOS_SUCCESS))
+                if (Done(Opened(_DeviceEnabled || (value != 0 && CapPowerReporting == 0))))
                 {
                     _PowerNotify = value;
                 }
@@ -107,7 +107,7 @@ namespace OposStub
             get { return _FreezeEvents; }
             set
             {
-                if (Done(State == OPOS_S_CLOSED ? OPOS_E_CLOSED : OPOS_SUCCESS))
+                if (Done(Opened(false)))
                 {
                     _FreezeEvents = value;
                     while (!_FreezeEvents && _Held.Count > 0)
@@ -157,7 +157,7 @@ namespace OposStub
 
         public int Close()
         {
-            if (Done(State == OPOS_S_CLOSED ? OPOS_E_CLOSED : OPOS_SUCCESS))
+            if (Done(Opened(false)))
             {
                 _DeviceEnabled = false;
                 _FreezeEvents = false;
@@ -171,7 +171,7 @@ namespace OposStub
 
         public int ClaimDevice(int Timeout)
         {
-            if (Done(State == OPOS_S_CLOSED ? OPOS_E_CLOSED : OPOS_SUCCESS))
+            if (Done(Opened(false)))
             {
                 Claimed = true;
             }
@@ -180,7 +180,7 @@ namespace OposStub
 
         public int ReleaseDevice()
         {
-            if (Done(State == OPOS_S_CLOSED ? OPOS_E_CLOSED : !Claimed ? OPOS_E_ILLEGAL : OPOS_SUCCESS))
+            if (Done(Opened(!Claimed)))
             {
                 _DeviceEnabled = false;
                 Claimed = false;
@@ -194,8 +194,7 @@ namespace OposStub
         public int CheckHealth(int Level)
         {
             string[] levels = { "Internal", "External", "Interactive" };
-            int rc = Check(true);
-            if (Done(rc == OPOS_SUCCESS && (Level < 1 || Level > 3) ? OPOS_E_ILLEGAL : rc))
+            if (Done(Check(true, Level < 1 || Level > 3)))
             {
                 CheckHealthText = levels[Level - 1] + " HCheck: Successful";
             }
@@ -204,14 +203,22 @@ namespace OposStub
 
         /// <summary>
         /// The code a call gets from the device's state: it must be open, claimed when the device
-        /// is exclusive, and enabled where the call needs it.
+        /// is exclusive, and enabled where the call needs it; then Illegal arguments are refused.
         /// </summary>
-        protected int Check(bool NeedEnabled)
+        protected int Check(bool NeedEnabled, bool Illegal = false)
         {
             if (State == OPOS_S_CLOSED) return OPOS_E_CLOSED;
             if (_Exclusive && !Claimed) return OPOS_E_NOTCLAIMED;
             if (NeedEnabled && !_DeviceEnabled) return OPOS_E_DISABLED;
-            return OPOS_SUCCESS;
+            return Illegal ? OPOS_E_ILLEGAL : OPOS_SUCCESS;
+        }
+
+        /// <summary>
+        /// The code of a call that needs only the device open.
+        /// </summary>
+        protected int Opened(bool Illegal)
+        {
+            return State == OPOS_S_CLOSED ? OPOS_E_CLOSED : Illegal ? OPOS_E_ILLEGAL : OPOS_SUCCESS;
         }
 
         /// <summary>
