@@ -261,12 +261,13 @@ namespace POS_Manager_v2
         {
             TextBox control = (TextBox)sender;
             short temp;
-            short max_rows = Convert.ToInt16(DeviceRows.Text);
-            max_rows--;
 
-            // Empty text or a number past the Int16 range throws here and is left as typed.
+            // An empty DeviceRows label (before Open), empty text or a number past the Int16 range
+            // throws here and the text is left as typed.
             try
             {
+                short max_rows = Convert.ToInt16(DeviceRows.Text);
+                max_rows--;
                 temp = Convert.ToInt16(control.Text);
                 if (temp < 0) temp = 0;
                 if (temp > max_rows) temp = max_rows;
@@ -283,11 +284,11 @@ namespace POS_Manager_v2
         {
             TextBox control = (TextBox)sender;
             short temp;
-            short max_col = Convert.ToInt16(DeviceColumns.Text);
-            max_col--;
 
             try
             {
+                short max_col = Convert.ToInt16(DeviceColumns.Text);
+                max_col--;
                 temp = Convert.ToInt16(control.Text);
                 if (temp < 0) temp = 0;
                 if (temp > max_col) temp = max_col;

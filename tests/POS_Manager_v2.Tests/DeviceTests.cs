@@ -120,10 +120,15 @@ namespace POS_Manager_v2.Tests
         [Fact]
         public void RowAndColumnBoxesTakeDigitsOnlyAndClampToTheDisplay()
         {
-            OpenClaimEnable("LineDisplay/LD1");
+            Select("LineDisplay/LD1");
             TextBox row = Controls<TextBox>(Panel).Single(c => c.Name == "txtRow");
             TextBox column = Controls<TextBox>(Panel).Single(c => c.Name == "txtColumn");
+            row.Text = "7";
+            column.Text = "30";
+            Assert.Equal("7", row.Text);
+            Assert.Equal("30", column.Text);
 
+            OpenClaimEnable("LineDisplay/LD1");
             row.Text = "5";
             column.Text = "25";
             Assert.Equal("1", row.Text);
