@@ -49,6 +49,15 @@ namespace OposMSR_CCO
                 Track3Data = Track3;
             }, Track1.Length | Track2.Length << 8 | Track3.Length << 16);
         }
+
+        /// <summary>
+        /// A typed line is a swipe: its tracks 1, 2 and 3 are split at '|', a missing one empty.
+        /// </summary>
+        protected override void Typed(string Line)
+        {
+            string[] tracks = (Line + "||").Split('|');
+            Swipe(tracks[0], tracks[1], tracks[2]);
+        }
     }
 }
 
@@ -69,6 +78,14 @@ namespace OposScanner_CCO
         public void Scan(string Data)
         {
             Input(delegate { ScanData = Data; }, 0);
+        }
+
+        /// <summary>
+        /// A typed line is a scanned label.
+        /// </summary>
+        protected override void Typed(string Line)
+        {
+            Scan(Line);
         }
     }
 }

@@ -5,6 +5,7 @@
 // opening, claiming, enabling and events, and has only the members POS_Manager_v2 uses.
 using System;
 using System.Collections.Generic;
+using System.Threading;
 using Microsoft.Win32;
 
 namespace OposStub
@@ -31,6 +32,12 @@ namespace OposStub
         private bool _DeviceEnabled;
         private bool _FreezeEvents;
         private readonly List<Action> _Held = new List<Action>();
+        // The thread that created the control object gets its input, as a COM control raises its
+        // events on its own thread.
+        private readonly SynchronizationContext _Context = SynchronizationContext.Current ?? new SynchronizationContext();
+        // The open devices, which are given each typed line, and the thread that reads the lines.
+        private static readonly List<OposDevice> _Typing = new List<OposDevice>();
+        private static Thread _Reader;
 
         public event StatusUpdateEventHandler StatusUpdateEvent;
         public event DataEventHandler DataEvent;
@@ -149,6 +156,7 @@ namespace OposStub
                 _DeviceKey = @"HKEY_LOCAL_MACHINE\" + typeKey + @"\" + name;
                 this.DeviceName = name;
                 State = OPOS_S_IDLE;
+                TakeTypedInput();
                 OnOpen();
             }
             OpenResult = ResultCode;
@@ -165,6 +173,7 @@ namespace OposStub
                 Claimed = false;
                 PowerState = OPOS_PS_UNKNOWN;
                 State = OPOS_S_CLOSED;
+                lock (_Typing) _Typing.Remove(this);
             }
             return ResultCode;
         }
@@ -256,6 +265,47 @@ namespace OposStub
                     Deliver();
                     if (DataEvent != null) DataEvent(Status);
                 });
+            }
+        }
+
+        /// <summary>
+        /// While the device is open, each line read from standard input goes to Typed; the line
+        /// is read on a thread of its own and handed to the thread that created the device.
+        /// </summary>
+        private void TakeTypedInput()
+        {
+            lock (_Typing)
+            {
+                _Typing.Add(this);
+                if (_Reader == null)
+                {
+                    _Reader = new Thread(ReadLines);
+                    _Reader.IsBackground = true;
+                    _Reader.Start();
+                }
+            }
+        }
+
+        /// <summary>
+        /// A typed line as the device's input; only an MSR and a scanner take it.
+        /// </summary>
+        protected virtual void Typed(string Line)
+        {
+        }
+
+        private static void ReadLines()
+        {
+            string line;
+            while ((line = Console.In.ReadLine()) != null)
+            {
+                lock (_Typing)
+                {
+                    string typed = line;
+                    foreach (OposDevice device in _Typing)
+                    {
+                        device._Context.Post(delegate { device.Typed(typed); }, null);
+                    }
+                }
             }
         }
 
