@@ -44,6 +44,7 @@ namespace OPOS
                     // value vanishes between the two reads.
                     al.Add(Registry.GetValue("HKEY_LOCAL_MACHINE\\HARDWARE\\DEVICEMAP\\SERIALCOMM", valueName, ""));
                 }
+                rkey.Close();
             }
             return al;
         }
@@ -104,7 +105,7 @@ namespace OPOS
         {
             // The subkey is created first; Registry.SetValue would also create it, so this step
             // only makes the creation explicit.
-            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName);                                                     // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\DvTest)
+            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName).Close();                                             // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\DvTest)
 
             string Path = "HKEY_LOCAL_MACHINE\\" + CDkey + DeviceName;                                                  // Key of CashDrawer for Registry
 
@@ -128,7 +129,7 @@ namespace OPOS
         {
             // Re-running with the same DeviceName overwrites the existing values instead of
             // failing.
-            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName);                                                     // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\COM1)
+            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName).Close();                                             // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\COM1)
 
             string  Path = "HKEY_LOCAL_MACHINE\\" + CDkey + DeviceName;                                          // Key of CashDrawer for Registry
 
@@ -146,7 +147,7 @@ namespace OPOS
         /// </summary>
         public static bool CashDrawer_CPOS(string DeviceName, string Port)                                                    // Information to add CPOS Cash Drawer
         {
-            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName);                                                     // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\COM1)
+            Registry.LocalMachine.CreateSubKey(CDkey + DeviceName).Close();                                             // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\CashDrawer\COM1)
 
             string Path = "HKEY_LOCAL_MACHINE\\" + CDkey + DeviceName;                                          // Key of CashDrawer for Registry
 
@@ -178,7 +179,7 @@ namespace OPOS
         {
             // Creating an entry whose name already exists keeps any extra values from before and
             // overwrites only the ones written here.
-            Registry.LocalMachine.CreateSubKey(LDkey + DeviceName);                                                     // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\LineDisplay\TEST1)
+            Registry.LocalMachine.CreateSubKey(LDkey + DeviceName).Close();                                             // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\LineDisplay\TEST1)
 
             string Path = "HKEY_LOCAL_MACHINE\\" + LDkey + DeviceName;                                          // Key of LineDisplay for Registry
 
@@ -224,7 +225,7 @@ namespace OPOS
         {
             // Unlike the WinPOS display, numeric settings here are written as integers, so
             // SetValue stores them as DWORD.
-            Registry.LocalMachine.CreateSubKey(LDkey + DeviceName);                                                     // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\LineDisplay\TEST1)
+            Registry.LocalMachine.CreateSubKey(LDkey + DeviceName).Close();                                             // Create key of DeviceName(ex: SOFTWARE\OLEforRetail\ServiceOPOS\LineDisplay\TEST1)
 
             string Path = "HKEY_LOCAL_MACHINE\\" + LDkey + DeviceName;                                          // Key of LineDisplay for Registry
 
@@ -254,7 +255,7 @@ namespace OPOS
         {
             // The @ prefix on DeviceName below has no effect; it only allows an identifier name,
             // so the path is a plain concatenation.
-            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
+            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
 
             string Path = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
 
@@ -267,7 +268,7 @@ namespace OPOS
             // The CONNECTOR subkey is built as a path relative to HKEY_LOCAL_MACHINE first for
             // CreateSubKey, then given the hive prefix for SetValue.
             Path = MSRkey + DeviceName + "\\CONNECTOR";                                                                 // Key of Connector_MSR for Registry
-            Registry.LocalMachine.CreateSubKey(Path);                                                                   // Create key of MSR(IDTechMMII.USBKB/MSR_USBKB/CONNECTOR)
+            Registry.LocalMachine.CreateSubKey(Path).Close();                                                           // Create key of MSR(IDTechMMII.USBKB/MSR_USBKB/CONNECTOR)
 
             Path = "HKEY_LOCAL_MACHINE\\" + Path;
 
@@ -292,7 +293,7 @@ namespace OPOS
         {
             // This follows the same two-level layout as the keyboard variant: the device key, then
             // a CONNECTOR subkey.
-            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
+            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
 
             string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
 
@@ -301,7 +302,7 @@ namespace OPOS
             Registry.SetValue(temp, "DebugOnOff", 0, RegistryValueKind.DWord);
 
             temp = MSRkey + DeviceName + "\\CONNECTOR";                                                                 // Key of Connector_MSR for Registry
-            Registry.LocalMachine.CreateSubKey(temp);                                                                   // Create key of MSR(IDTechMMII.USBHID/MSR_USBHID/CONNECTOR)
+            Registry.LocalMachine.CreateSubKey(temp).Close();                                                           // Create key of MSR(IDTechMMII.USBHID/MSR_USBHID/CONNECTOR)
 
             temp = "HKEY_LOCAL_MACHINE\\" + temp;
 
@@ -318,7 +319,7 @@ namespace OPOS
         /// </summary>
         public static bool MSR_GIGA_COM(string DeviceName, string Port)                                                            // Information to add GIGATMS MSR
         {
-            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_COM)                    
+            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_COM)                    
 
             string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
 
@@ -346,7 +347,7 @@ namespace OPOS
         }
         public static bool MSR_GIGA_KB(string DeviceName)                                                            // Information to add GIGATMS MSR
         {
-            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
+            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
 
             string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
 
@@ -371,7 +372,7 @@ namespace OPOS
         }
         public static bool MSR_GIGA_HID(string DeviceName)                                                            // Information to add GIGATMS MSR
         {
-            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
+            Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
 
             string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
 
@@ -398,7 +399,7 @@ namespace OPOS
         {
             // Only the ProgID is written, so the service object uses its own defaults for every
             // other setting.
-            Registry.LocalMachine.CreateSubKey(PPRkey + DeviceName);                                                   // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter\COM2)
+            Registry.LocalMachine.CreateSubKey(PPRkey + DeviceName).Close();                                           // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\POSPrinter\COM2)
 
             string Path = "HKEY_LOCAL_MACHINE\\" + PPRkey + DeviceName;                                         // Key of POSPrinter for Registry
 
@@ -417,7 +418,7 @@ namespace OPOS
         {
             // BaudRate is stored as passed in; no parameter controls the other serial settings,
             // which are fixed below.
-            Registry.LocalMachine.CreateSubKey(SCRkey + DeviceName);                                                    // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\Scanner\COM5)
+            Registry.LocalMachine.CreateSubKey(SCRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\Scanner\COM5)
 
             string temp = "HKEY_LOCAL_MACHINE\\" + SCRkey + DeviceName;                                                // Key of Scanner for Registry
 

@@ -166,6 +166,7 @@ namespace OPOS
                     }
                 }
             }
+            rkey.Close();
         }
         /// <summary>
         /// ArrayList 형식으로 OPOS 목록을 확인할 수 있습니다.

@@ -386,9 +386,13 @@ namespace POS_Manager_v2
                 TreeNode NodeDevice;
                 foreach (OPOS.DeviceInfo DevInfo in CO.LDNList)
                 {
-                    // This relies on every LDN entry's DeviceName matching a device node already
-                    // added from DeviceList.
+                    // An LDN goes under the device node of its DeviceName, added from DeviceList;
+                    // one whose device has no entry is left out.
                     NodeDevice = NodeType.Nodes[DevInfo.DeviceName];
+                    if (NodeDevice == null)
+                    {
+                        continue;
+                    }
 
                     // LDN nodes use the "<type>_Y" image to stand apart from device nodes of the
                     // same type.
@@ -411,9 +415,11 @@ namespace POS_Manager_v2
         {
             // Under UAC this is false for an administrator account unless the process runs
             // elevated.
-            WindowsIdentity WId = WindowsIdentity.GetCurrent();
-            WindowsPrincipal Wprin = new WindowsPrincipal(WId);
-            return Wprin.IsInRole(WindowsBuiltInRole.Administrator);
+            using (WindowsIdentity WId = WindowsIdentity.GetCurrent())
+            {
+                WindowsPrincipal Wprin = new WindowsPrincipal(WId);
+                return Wprin.IsInRole(WindowsBuiltInRole.Administrator);
+            }
         }
 
         /// <summary>
@@ -631,10 +637,12 @@ namespace POS_Manager_v2
                 p = System.Diagnostics.Process.Start("regedit.exe", "/e " + strRegFile + " " + strRegKey);
                 // This blocks the UI until regedit has finished writing the file.
                 p.WaitForExit();
+                p.Dispose();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 p.Dispose();
+                MessageBox.Show(ex.Message, "Export Setting", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

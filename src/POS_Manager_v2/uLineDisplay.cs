@@ -189,8 +189,14 @@ namespace POS_Manager_v2
         private void btn_DisplayTextAt_Click(object sender, EventArgs e)
         {
             // Row goes first, then Column, even though the Column box sits to the left of the Row
-            // box on the panel.
-            DisplayTextAt(Convert.ToInt16(txtRow.Text), Convert.ToInt16(txtColumn.Text), txtData.Text, cmbTextType.SelectedIndex);
+            // box on the panel. An empty box, or a number past the Int16 range, throws and no call
+            // is made.
+            try
+            {
+                DisplayTextAt(Convert.ToInt16(txtRow.Text), Convert.ToInt16(txtColumn.Text), txtData.Text, cmbTextType.SelectedIndex);
+            }
+            catch (FormatException) { }
+            catch (OverflowException) { }
         }
 
         /// <summary>

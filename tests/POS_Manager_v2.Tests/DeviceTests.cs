@@ -133,6 +133,9 @@ namespace POS_Manager_v2.Tests
             column.Text = "25";
             Assert.Equal("1", row.Text);
             Assert.Equal("19", column.Text);
+            row.Text = "";
+            PanelClick("btn_DisplayTextAt");
+            Assert.Equal("DeviceEnabled [True] OPOS_SUCCESS", LastLog);
 
             foreach (char key in "-a1\b")
             {

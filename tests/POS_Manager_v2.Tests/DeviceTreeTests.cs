@@ -24,6 +24,8 @@ namespace POS_Manager_v2.Tests
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\OPOS.CashDrawer\CurVer", "", "OPOS.CashDrawer.1");
             Registry.SetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Classes\OPOS.CashDrawer\CLSID", "", "{CD}");
             Registry.SetValue(@"HKEY_CLASSES_ROOT\CLSID\{CD}\InprocServer32", "", "/opos/OposCashDrawer.ocx");
+            // An LDN whose device has no entry is left out of the tree.
+            OPOS.Add.LDN("CashDrawer", "DrawerX", "CD9");
             StartMain();
 
             Assert.Equal("CO : OPOS.CashDrawer.1\nPath : /opos/OposCashDrawer.ocx", Tree.Nodes["CashDrawer"].ToolTipText);
