@@ -637,12 +637,14 @@ namespace POS_Manager_v2
                 p = System.Diagnostics.Process.Start("regedit.exe", "/e " + strRegFile + " " + strRegKey);
                 // This blocks the UI until regedit has finished writing the file.
                 p.WaitForExit();
-                p.Dispose();
             }
             catch (Exception ex)
             {
-                p.Dispose();
                 MessageBox.Show(ex.Message, "Export Setting", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                p.Dispose();
             }
         }
 
