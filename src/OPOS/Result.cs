@@ -5,9 +5,9 @@ namespace OPOS
     /// <summary>
     /// OPOS device classes that a panel can drive; SetDeviceType picks the control object field.
     /// </summary>
-    public enum DeviceyType
+    public enum DeviceType
     {
-        CaseDrawer,
+        CashDrawer,
         LineDisplay,
         MSR,
         POSPrinter,

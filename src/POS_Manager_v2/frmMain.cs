@@ -88,28 +88,28 @@ namespace POS_Manager_v2
                 switch (type)
                 {
                     case "CashDrawer":
-                        Device.SetDeviceType(OPOS.DeviceyType.CaseDrawer);
+                        Device.SetDeviceType(OPOS.DeviceType.CashDrawer);
                         Device.CD = new OPOSCashDrawer();
                         Device.CD.StatusUpdateEvent += Device.StatusUpdateEvent;
                         break;
                     case "LineDisplay":
-                        Device.SetDeviceType(OPOS.DeviceyType.LineDisplay);
+                        Device.SetDeviceType(OPOS.DeviceType.LineDisplay);
                         Device.LD = new OPOSLineDisplay();
                         Device.LD.StatusUpdateEvent += Device.StatusUpdateEvent;
                         break;
                     case "MSR":
-                        Device.SetDeviceType(OPOS.DeviceyType.MSR);
+                        Device.SetDeviceType(OPOS.DeviceType.MSR);
                         Device.MSR = new OPOSMSR();
                         Device.MSR.StatusUpdateEvent += Device.StatusUpdateEvent;
                         Device.MSR.DataEvent += Device.DataEvent;
                         break;
                     case "POSPrinter":
-                        Device.SetDeviceType(OPOS.DeviceyType.POSPrinter);
+                        Device.SetDeviceType(OPOS.DeviceType.POSPrinter);
                         Device.PPR = new OPOSPOSPrinter();
                         Device.PPR.StatusUpdateEvent += Device.StatusUpdateEvent;
                         break;
                     case "Scanner":
-                        Device.SetDeviceType(OPOS.DeviceyType.Scanner);
+                        Device.SetDeviceType(OPOS.DeviceType.Scanner);
                         Device.SCR = new OPOSScanner();
                         Device.SCR.StatusUpdateEvent += Device.StatusUpdateEvent;
                         Device.SCR.DataEvent += Device.DataEvent;

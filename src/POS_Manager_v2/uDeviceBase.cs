@@ -61,13 +61,13 @@ namespace POS_Manager_v2
             // still refreshed.
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     this.NewLogEvent("Event", "StatusUpdateEvent", string.Format("[{0}]", Data), OPOS.CD_StatusUpdate.ToStringCode(Data), DateTime.Now);
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     this.NewLogEvent("Event", "StatusUpdateEvent", string.Format("[{0}]", Data), OPOS.MSR_StatusUpdate.ToStringCode(Data), DateTime.Now);
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     this.NewLogEvent("Event", "StatusUpdateEvent", string.Format("[{0}]", Data), OPOS.PPR_StatusUpdate.ToStringCode(Data), DateTime.Now);
                     break;
             }
@@ -83,13 +83,13 @@ namespace POS_Manager_v2
         }
 
         //共通プロパティ・メソッド
-        public void SetDeviceType(OPOS.DeviceyType deviceType)
+        public void SetDeviceType(OPOS.DeviceType deviceType)
         {
             // Only the type is stored. No control object is created or opened here, and later
             // calls use whichever field matches this type.
             this._DeviceType = deviceType;
         }
-        private OPOS.DeviceyType _DeviceType;
+        private OPOS.DeviceType _DeviceType;
 
         /// <summary>
         /// Opens the control object that matches the type given to SetDeviceType. SetDeviceType
@@ -103,19 +103,19 @@ namespace POS_Manager_v2
             int rc = -1;
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     rc = this.CD.Open(DeviceName);
                     break;
-                case OPOS.DeviceyType.LineDisplay:
+                case OPOS.DeviceType.LineDisplay:
                     rc = this.LD.Open(DeviceName);
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     rc = this.MSR.Open(DeviceName);
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     rc = this.PPR.Open(DeviceName);
                     break;
-                case OPOS.DeviceyType.Scanner:
+                case OPOS.DeviceType.Scanner:
                     rc = this.SCR.Open(DeviceName);
                     break;
             }
@@ -133,19 +133,19 @@ namespace POS_Manager_v2
             int rc = -1;
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     rc = this.CD.Close();
                     break;
-                case OPOS.DeviceyType.LineDisplay:
+                case OPOS.DeviceType.LineDisplay:
                     rc = this.LD.Close();
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     rc = this.MSR.Close();
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     rc = this.PPR.Close();
                     break;
-                case OPOS.DeviceyType.Scanner:
+                case OPOS.DeviceType.Scanner:
                     rc = this.SCR.Close();
                     break;
             }
@@ -161,19 +161,19 @@ namespace POS_Manager_v2
             int rc = -1;
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     rc = this.CD.ClaimDevice(Timeout);
                     break;
-                case OPOS.DeviceyType.LineDisplay:
+                case OPOS.DeviceType.LineDisplay:
                     rc = this.LD.ClaimDevice(Timeout);
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     rc = this.MSR.ClaimDevice(Timeout);
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     rc = this.PPR.ClaimDevice(Timeout);
                     break;
-                case OPOS.DeviceyType.Scanner:
+                case OPOS.DeviceType.Scanner:
                     rc = this.SCR.ClaimDevice(Timeout);
                     break;
             }
@@ -186,19 +186,19 @@ namespace POS_Manager_v2
             int rc = -1;
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     rc = this.CD.ReleaseDevice();
                     break;
-                case OPOS.DeviceyType.LineDisplay:
+                case OPOS.DeviceType.LineDisplay:
                     rc = this.LD.ReleaseDevice();
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     rc = this.MSR.ReleaseDevice();
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     rc = this.PPR.ReleaseDevice();
                     break;
-                case OPOS.DeviceyType.Scanner:
+                case OPOS.DeviceType.Scanner:
                     rc = this.SCR.ReleaseDevice();
                     break;
             }
@@ -211,19 +211,19 @@ namespace POS_Manager_v2
             int rc = -1;
             switch (this._DeviceType)
             {
-                case OPOS.DeviceyType.CaseDrawer:
+                case OPOS.DeviceType.CashDrawer:
                     rc = this.CD.CheckHealth(Level);
                     break;
-                case OPOS.DeviceyType.LineDisplay:
+                case OPOS.DeviceType.LineDisplay:
                     rc = this.LD.CheckHealth(Level);
                     break;
-                case OPOS.DeviceyType.MSR:
+                case OPOS.DeviceType.MSR:
                     rc = this.MSR.CheckHealth(Level);
                     break;
-                case OPOS.DeviceyType.POSPrinter:
+                case OPOS.DeviceType.POSPrinter:
                     rc = this.PPR.CheckHealth(Level);
                     break;
-                case OPOS.DeviceyType.Scanner:
+                case OPOS.DeviceType.Scanner:
                     rc = this.SCR.CheckHealth(Level);
                     break;
             }
@@ -241,15 +241,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.CheckHealthText;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.CheckHealthText;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.CheckHealthText;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.CheckHealthText;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.CheckHealthText;
                     default:
                         return "";
@@ -262,15 +262,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.Claimed;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.Claimed;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.Claimed;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.Claimed;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.Claimed;
                     default:
                         return false;
@@ -283,15 +283,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ControlObjectDescription;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ControlObjectDescription;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ControlObjectDescription;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ControlObjectDescription;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ControlObjectDescription;
                     default:
                         return "";
@@ -304,15 +304,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ControlObjectVersion;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ControlObjectVersion;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ControlObjectVersion;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ControlObjectVersion;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ControlObjectVersion;
                     default:
                         return -1;
@@ -325,15 +325,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.DeviceDescription;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.DeviceDescription;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.DeviceDescription;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.DeviceDescription;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.DeviceDescription;
                     default:
                         return "";
@@ -346,15 +346,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.DeviceEnabled;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.DeviceEnabled;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.DeviceEnabled;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.DeviceEnabled;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.DeviceEnabled;
                     default:
                         return false;
@@ -368,27 +368,27 @@ namespace POS_Manager_v2
                 int rc = -1;
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         this.CD.DeviceEnabled = value;
                         Boolean dummy = this.CD.DeviceEnabled;
                         rc = this.CD.ResultCode;
                         break;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         this.LD.DeviceEnabled = value;
                         dummy = this.LD.DeviceEnabled;
                         rc = this.LD.ResultCode;
                         break;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         this.MSR.DeviceEnabled = value;
                         dummy = this.MSR.DeviceEnabled;
                         rc = this.MSR.ResultCode;
                         break;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         this.PPR.DeviceEnabled = value;
                         dummy = this.PPR.DeviceEnabled;
                         rc = this.PPR.ResultCode;
                         break;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         this.SCR.DeviceEnabled = value;
                         dummy = this.SCR.DeviceEnabled;
                         rc = this.SCR.ResultCode;
@@ -404,15 +404,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.DeviceName;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.DeviceName;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.DeviceName;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.DeviceName;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.DeviceName;
                     default:
                         return "";
@@ -425,15 +425,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.FreezeEvents;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.FreezeEvents;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.FreezeEvents;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.FreezeEvents;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.FreezeEvents;
                     default:
                         return false;
@@ -446,27 +446,27 @@ namespace POS_Manager_v2
                 int rc = -1;
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         this.CD.FreezeEvents = value;
                         Boolean dummy = this.CD.FreezeEvents;
                         rc = this.CD.ResultCode;
                         break;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         this.LD.FreezeEvents = value;
                         dummy = this.LD.FreezeEvents;
                         rc = this.LD.ResultCode;
                         break;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         this.MSR.FreezeEvents = value;
                         dummy = this.MSR.FreezeEvents;
                         rc = this.MSR.ResultCode;
                         break;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         this.PPR.FreezeEvents = value;
                         dummy = this.PPR.FreezeEvents;
                         rc = this.PPR.ResultCode;
                         break;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         this.SCR.FreezeEvents = value;
                         dummy = this.SCR.FreezeEvents;
                         rc = this.SCR.ResultCode;
@@ -482,15 +482,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.OpenResult;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.OpenResult;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.OpenResult;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.OpenResult;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.OpenResult;
                     default:
                         return -1;
@@ -503,15 +503,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.PowerNotify;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.PowerNotify;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.PowerNotify;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.PowerNotify;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.PowerNotify;
                     default:
                         return -1;
@@ -523,19 +523,19 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         this.CD.PowerNotify = value;
                         break;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         this.LD.PowerNotify = value;
                         break;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         this.MSR.PowerNotify = value;
                         break;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         this.PPR.PowerNotify = value;
                         break;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         this.SCR.PowerNotify = value;
                         break;
                 }
@@ -547,15 +547,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.PowerState;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.PowerState;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.PowerState;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.PowerState;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.PowerState;
                     default:
                         return -1;
@@ -572,15 +572,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ResultCode;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ResultCode;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ResultCode;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ResultCode;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ResultCode;
                     default:
                         return -1;
@@ -605,15 +605,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ResultCodeExtended;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ResultCodeExtended;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ResultCodeExtended;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ResultCodeExtended;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ResultCodeExtended;
                     default:
                         return -1;
@@ -626,15 +626,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ServiceObjectDescription;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ServiceObjectDescription;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ServiceObjectDescription;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ServiceObjectDescription;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ServiceObjectDescription;
                     default:
                         return "";
@@ -647,15 +647,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.ServiceObjectVersion;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.ServiceObjectVersion;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.ServiceObjectVersion;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.ServiceObjectVersion;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.ServiceObjectVersion;
                     default:
                         return -1;
@@ -668,15 +668,15 @@ namespace POS_Manager_v2
             {
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         return this.CD.State;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         return this.LD.State;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         return this.MSR.State;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         return this.PPR.State;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         return this.SCR.State;
                     default:
                         return -1;
@@ -697,19 +697,19 @@ namespace POS_Manager_v2
                 Object o = new Object();
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         o = this.CD;
                         break;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         o = this.LD;
                         break;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         o = this.MSR;
                         break;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         o = this.PPR;
                         break;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         o = this.SCR;
                         break;
                 }
@@ -742,19 +742,19 @@ namespace POS_Manager_v2
                 Object o = new Object();
                 switch (this._DeviceType)
                 {
-                    case OPOS.DeviceyType.CaseDrawer:
+                    case OPOS.DeviceType.CashDrawer:
                         o = this.CD;
                         break;
-                    case OPOS.DeviceyType.LineDisplay:
+                    case OPOS.DeviceType.LineDisplay:
                         o = this.LD;
                         break;
-                    case OPOS.DeviceyType.MSR:
+                    case OPOS.DeviceType.MSR:
                         o = this.MSR;
                         break;
-                    case OPOS.DeviceyType.POSPrinter:
+                    case OPOS.DeviceType.POSPrinter:
                         o = this.PPR;
                         break;
-                    case OPOS.DeviceyType.Scanner:
+                    case OPOS.DeviceType.Scanner:
                         o = this.SCR;
                         break;
                 }

@@ -60,7 +60,7 @@ namespace POS_Manager_v2
         {
             InitializeComponent();
 
-            SetDeviceType(OPOS.DeviceyType.LineDisplay);
+            SetDeviceType(OPOS.DeviceType.LineDisplay);
 
             // The property labels that updateProp works over.
             PropList.Add(DeviceColumns);
