@@ -87,7 +87,7 @@ namespace OPOS
             Registry.SetValue("HKEY_LOCAL_MACHINE\\" + PPRkey, LDN, DeviceName);                                       // DisplayDeviceName_corresponding_to_LDN setting( DeviceName = LDN )
             return true;
         }
-        public static bool LDN_Scaner(string LDN, string DeviceName)
+        public static bool LDN_Scanner(string LDN, string DeviceName)
         {
             Registry.SetValue("HKEY_LOCAL_MACHINE\\" + SCRkey, LDN, DeviceName);                                       // DisplayDeviceName_corresponding_to_LDN setting( DeviceName = LDN )
             return true;

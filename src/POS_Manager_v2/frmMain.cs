@@ -66,7 +66,7 @@ namespace POS_Manager_v2
 
             // The view lists only cash drawers and POS printers by default.
             DeviceView.Devices = new string[] { "CashDrawer", "LineDisplay", "MSR", "POSPrinter", "Scanner" };
-            DeviceView.Selectting += DeviceView_Selectting;
+            DeviceView.Selecting += DeviceView_Selecting;
             DeviceView.ScanOPOS();
         }
 
@@ -74,7 +74,7 @@ namespace POS_Manager_v2
         /// A device or LDN node gets the panel of its type, joined to a new control object; the
         /// name Open uses is the node's name.
         /// </summary>
-        private void DeviceView_Selectting(string tag, string type, string name)
+        private void DeviceView_Selecting(string tag, string type, string name)
         {
             if (Device != null)
             {
@@ -117,7 +117,7 @@ namespace POS_Manager_v2
                 }
                 // The label colour of the panels' designer, and the highlight of a changed value.
                 Device.DefaultColor = SystemColors.ActiveBorder;
-                Device.HilightColor = Color.Yellow;
+                Device.HighlightColor = Color.Yellow;
                 Device.NewLog += Device_NewLog;
                 Device.Dock = DockStyle.Fill;
                 DevicePanel.Controls.Add(Device);

@@ -27,7 +27,7 @@ namespace POS_Manager_v2
         /// <summary>
         /// Background for a label whose value changed on the last refresh.
         /// </summary>
-        public Color HilightColor { get; set; }
+        public Color HighlightColor { get; set; }
 
         public uDeviceBase()
         {
@@ -801,7 +801,7 @@ namespace POS_Manager_v2
                     //値が違えばハイライト
                     if (l.Text != val)
                     {
-                        l.BackColor = HilightColor;
+                        l.BackColor = HighlightColor;
                         //値更新
                         l.Text = val;
                         //チップ上書き

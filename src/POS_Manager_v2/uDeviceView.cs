@@ -272,7 +272,7 @@ namespace POS_Manager_v2
         /// <summary>
         /// Event For User control
         /// </summary>
-        public event LogEvent Selectting;
+        public event LogEvent Selecting;
 
         /// <summary>
         /// Fire Event For User control
@@ -283,9 +283,9 @@ namespace POS_Manager_v2
         protected virtual void OnLogEvent(string tag, string type, string name)
         {
             // The check skips the call when no handler is attached.
-            if (Selectting != null)
+            if (Selecting != null)
             {
-                Selectting(tag, type, name);
+                Selecting(tag, type, name);
             }
         }
 
@@ -499,7 +499,7 @@ namespace POS_Manager_v2
                     _SelectData.name = "";
                     _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
 
-                    this.Selectting(_SelectData.tag, _SelectData.type, _SelectData.name);
+                    this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
                 case "DEVICE":
                     _SelectData.tag = "DEVICE";
@@ -507,7 +507,7 @@ namespace POS_Manager_v2
                     _SelectData.name = treeView1.SelectedNode.Name.ToString();
                     _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
 
-                    this.Selectting(_SelectData.tag, _SelectData.type, _SelectData.name);
+                    this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
                 case "LDN":
                     _SelectData.tag = "LDN";
@@ -515,7 +515,7 @@ namespace POS_Manager_v2
                     _SelectData.name = treeView1.SelectedNode.Name.ToString(); ;
                     _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
 
-                    this.Selectting(_SelectData.tag, _SelectData.type, _SelectData.name);
+                    this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
                 default:
                     _SelectData.tag = "";
