@@ -253,11 +253,9 @@ namespace OPOS
         /// <returns>true</returns>
         public static bool MSR_IDT_KB(string DeviceName)                                                            // Information to add IDT MSR
         {
-            // The @ prefix on DeviceName below has no effect; it only allows an identifier name,
-            // so the path is a plain concatenation.
             Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
 
-            string Path = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
+            string Path = "HKEY_LOCAL_MACHINE\\" + MSRkey + DeviceName;                                           // Key of MSR for Registry
 
             Registry.SetValue(Path, "", "IDTechMMII.USBKB");                                                                     // progid 
             Registry.SetValue(Path, "DeviceDesc", "IDT KB MSR");              // DeviceDescription of ControlPanel
@@ -295,7 +293,7 @@ namespace OPOS
             // a CONNECTOR subkey.
             Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
 
-            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
+            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + DeviceName;                                           // Key of MSR for Registry
 
             Registry.SetValue(temp, "", "IDTechMMII.USBHID");                                                                     // progid 
             Registry.SetValue(temp, "DeviceDesc", "IDT HID MSR");              // DeviceDescription of ControlPanel
@@ -321,7 +319,7 @@ namespace OPOS
         {
             Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_COM)                    
 
-            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
+            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + DeviceName;                                           // Key of MSR for Registry
 
             Registry.SetValue(temp, "", "GIGATMS.OPOSMSR.Service");                                                                     // progid 
             Registry.SetValue(temp, "DeviceDesc", "GIGATMS COM MSR");              // DeviceDescription of ControlPanel
@@ -349,7 +347,7 @@ namespace OPOS
         {
             Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBKB)                    
 
-            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
+            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + DeviceName;                                           // Key of MSR for Registry
 
             Registry.SetValue(temp, "", "GIGATMS.OPOSMSR.Service");                                                                     // progid 
             Registry.SetValue(temp, "DeviceDesc", "GIGATMS USB-KB MSR");              // DeviceDescription of ControlPanel
@@ -374,7 +372,7 @@ namespace OPOS
         {
             Registry.LocalMachine.CreateSubKey(MSRkey + DeviceName).Close();                                            // Create key of DeviceName_(ex: SOFTWARE\OLEforRetail\ServiceOPOS\MSR\MSR_USBHID)                    
 
-            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + @DeviceName;                                          // Key of MSR for Registry
+            string temp = "HKEY_LOCAL_MACHINE\\" + MSRkey + DeviceName;                                           // Key of MSR for Registry
 
             Registry.SetValue(temp, "", "GIGATMS.OPOSMSR.Service");                                                                     // progid 
             Registry.SetValue(temp, "DeviceDesc", "GIGATMS USB-HID MSR");              // DeviceDescription of ControlPanel

@@ -721,8 +721,7 @@ namespace POS_Manager_v2
                     //これを除外する為にIndexOf("IOP")条件を入れている→VisualStudioベースの命名にしているものを除外しているだけ。
                     if (name.IndexOf("Cap") == -1 && name.IndexOf("IOP") == -1)
                     {
-                        Object tmp = p.GetValue(o, null);
-                        prop.Add(name, tmp);
+                        prop.Add(name, p.GetValue(o, null));
                     }
                 }
 
@@ -764,8 +763,7 @@ namespace POS_Manager_v2
                     String name = p.Name;
                     if (name.IndexOf("Cap") == 0)
                     {
-                        Object tmp = p.GetValue(o, null);
-                        prop.Add(name, tmp);
+                        prop.Add(name, p.GetValue(o, null));
                     }
                 }
 

@@ -495,25 +495,25 @@ namespace POS_Manager_v2
             {
                 case "TYPE":
                     _SelectData.tag = "TYPE";
-                    _SelectData.type = treeView1.SelectedNode.Name.ToString();
+                    _SelectData.type = treeView1.SelectedNode.Name;
                     _SelectData.name = "";
-                    _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
+                    _SelectData.tips = treeView1.SelectedNode.ToolTipText;
 
                     this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
                 case "DEVICE":
                     _SelectData.tag = "DEVICE";
-                    _SelectData.type = treeView1.SelectedNode.Parent.Name.ToString();
-                    _SelectData.name = treeView1.SelectedNode.Name.ToString();
-                    _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
+                    _SelectData.type = treeView1.SelectedNode.Parent.Name;
+                    _SelectData.name = treeView1.SelectedNode.Name;
+                    _SelectData.tips = treeView1.SelectedNode.ToolTipText;
 
                     this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
                 case "LDN":
                     _SelectData.tag = "LDN";
-                    _SelectData.type = treeView1.SelectedNode.Parent.Parent.Name.ToString();
-                    _SelectData.name = treeView1.SelectedNode.Name.ToString(); ;
-                    _SelectData.tips = treeView1.SelectedNode.ToolTipText.ToString();
+                    _SelectData.type = treeView1.SelectedNode.Parent.Parent.Name;
+                    _SelectData.name = treeView1.SelectedNode.Name;
+                    _SelectData.tips = treeView1.SelectedNode.ToolTipText;
 
                     this.Selecting(_SelectData.tag, _SelectData.type, _SelectData.name);
                     break;
