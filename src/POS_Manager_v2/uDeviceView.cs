@@ -280,7 +280,7 @@ namespace POS_Manager_v2
         /// <param name="tag"></param>
         /// <param name="type"></param>
         /// <param name="name"></param>
-        protected virtual void OnLogEvent(string tag, string type, string name)
+        protected virtual void OnSelecting(string tag, string type, string name)
         {
             // The check skips the call when no handler is attached.
             if (Selecting != null)
